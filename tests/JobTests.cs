@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using RalveFen.ClearTrojan;
+using Xunit;
+
+// ScanFiles keeps static counters and Rules.config is read from the working directory.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RalveFen.ClearTrojan.Tests
+{
+    public class JobTests : IDisposable
+    {
+        private readonly string root;
+        private readonly string site;
+        private readonly string oldDir = Environment.CurrentDirectory;
+
+        public JobTests()
+        {
+            root = Path.Combine(Path.GetTempPath(), "ClearTrojanTests-" + Guid.NewGuid().ToString("N"));
+            site = Path.Combine(root, "site");
+            Directory.CreateDirectory(Path.Combine(site, "sub"));
+            File.WriteAllText(Path.Combine(site, "a.php"), "<?php @eval($_POST['cmd']);?>\n");
+            File.WriteAllText(Path.Combine(site, "sub", "b.asp"), "<%execute(request(\"x\"))%>\n");
+            File.WriteAllText(Path.Combine(site, "c.txt"), "<?php @eval($_POST['cmd']);?>\n");
+            Environment.CurrentDirectory = root;
+            new Config().EnsureInitialized();
+        }
+
+        public void Dispose()
+        {
+            Environment.CurrentDirectory = oldDir;
+            Directory.Delete(root, true);
+        }
+
+        [Fact]
+        public void StartWritesDefaultRulesOnceAndListsThemWithoutComments()
+        {
+            Assert.Contains("<!-- PHP一句话木马 -->", File.ReadAllText("Rules.config", new Global().GB2312));
+
+            var lbox = new ListBox();
+            new RulesManaged().Managed(lbox);
+            Assert.Equal(new object[] { "^Eval$", RegexPattern.PHP_ONE_TROJAN, RegexPattern.ASP_ONE_TROJAN }, lbox.Items.Cast<object>());
+
+            File.WriteAllText("Rules.config", "kept\r\n");
+            new Config().EnsureInitialized();
+            Assert.Equal("kept\r\n", File.ReadAllText("Rules.config"));
+        }
+
+        [Fact]
+        public void FindWithRulesListsTrojanFilesWithCountsAndMatches()
+        {
+            var rtb = new RichTextBox();
+            ScanFiles.ScanFile(site, true, Global.initFileExt, rtb);
+            string text = rtb.Text;
+            Assert.Contains(":匹配:1次\t" + Path.Combine(site, "a.php"), text);
+            Assert.Contains("  eval($_POST['cmd']);", text);
+            Assert.Contains(":匹配:1次\t" + Path.Combine(site, "sub", "b.asp"), text);
+            Assert.Contains("  execute(request(\"x\")", text);
+            Assert.DoesNotContain("c.txt", text);
+            Assert.EndsWith("共找到2匹配文件", text);
+
+            ScanFiles.ScanFile(site, false, ".asp", rtb);
+            Assert.EndsWith(Global.NotFound, rtb.Text);
+        }
+
+        [Fact]
+        public void CustomFindHonoursRegexAndCaseFlags()
+        {
+            var rtb = new RichTextBox();
+            ScanFiles.ScanFile(site, "EXECUTE(request", true, ".asp|.php", false, true, rtb);
+            Assert.Contains("b.asp", rtb.Text);
+            Assert.DoesNotContain("a.php", rtb.Text);
+
+            ScanFiles.ScanFile(site, "EXECUTE(request", true, ".asp|.php", false, false, rtb);
+            Assert.EndsWith(Global.NotFound, rtb.Text);
+
+            ScanFiles.ScanFile(site, "EVAL\\(\\$_post", true, ".asp|.php", true, true, rtb);
+            Assert.Contains("a.php", rtb.Text);
+            Assert.EndsWith("共找到1匹配文件", rtb.Text);
+
+            ScanFiles.ScanFile(site, "EVAL\\(\\$_post", true, ".asp|.php", true, false, rtb);
+            Assert.EndsWith(Global.NotFound, rtb.Text);
+        }
+
+        [Fact]
+        public void ClearRemovesSnippetAndListsTheFile()
+        {
+            string php = Path.Combine(site, "a.php");
+            var rtb = new RichTextBox();
+            new Replace().ForeachClearFile(site, true, ".php", "@eval($_POST['cmd']);", false, false, rtb);
+            Assert.Equal("清除结果：\n\n" + php + "\n", rtb.Text);
+            Assert.Equal("<?php ?>\n", File.ReadAllText(php));
+        }
+    }
+}

@@ -57,10 +57,11 @@ namespace RalveFen.ClearTrojan
                         {
                             // CompareMethod.Text removes matches regardless of case, starting at
                             // position 1 with no limit on the count (-1).
+                            if (Strings.InStr(strContents, badString, CompareMethod.Text) > 0)
+                                sResult += fileName + "\n";
                             strContents = Strings.Replace(strContents, badString, "", 1, -1, CompareMethod.Text);//替换(忽略大小写)
                         }
-
-                        if (strContents.IndexOf(badString) > -1)//如果取出来的全部文件内容中有木马
+                        else if (strContents.IndexOf(badString) > -1)//如果取出来的全部文件内容中有木马
                         {
                             sResult += fileName + "\n";
                             strContents = strContents.Replace(badString, "");//替换木马

@@ -92,6 +92,12 @@ namespace RalveFen.ClearTrojan.Tests
             new Replace().ForeachClearFile(site, true, ".php", "@eval($_POST['cmd']);", false, false, rtb);
             Assert.Equal("清除结果：\n\n" + php + "\n", rtb.Text);
             Assert.Equal("<?php ?>\n", File.ReadAllText(php));
+
+            // Without 区分大小写 the snippet is removed whatever its case, and the file is listed.
+            string asp = Path.Combine(site, "sub", "b.asp");
+            new Replace().ForeachClearFile(site, true, ".asp", "<%EXECUTE(request(\"x\"))%>", false, true, rtb);
+            Assert.Equal("清除结果：\n\n" + asp + "\n", rtb.Text);
+            Assert.Equal("\n", File.ReadAllText(asp));
         }
     }
 }

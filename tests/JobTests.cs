@@ -37,6 +37,8 @@ namespace RalveFen.ClearTrojan.Tests
         [Fact]
         public void StartWritesDefaultRulesOnceAndListsThemWithoutComments()
         {
+            // The window's designer code reads its art from Form1.resources.
+            new Form1().Dispose();
             Assert.Contains("<!-- PHP一句话木马 -->", File.ReadAllText("Rules.config", new Global().GB2312));
 
             var lbox = new ListBox();

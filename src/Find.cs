@@ -34,7 +34,7 @@ namespace RalveFen.ClearTrojan
                     fileText = sr.ReadToEnd();
                     // The rules file is reopened for each scanned file, so rules added in the
                     // dialog apply from the next file on.
-                    using (StreamReader rules_sr = new StreamReader(global.ConfigPath, Encoding.Default))//读取规则文件
+                    using (StreamReader rules_sr = new StreamReader(global.ConfigPath, global.GB2312))//读取规则文件
                     {
                         while (rules_sr.Peek() > 0)//按行读取规则文件
                         {
@@ -81,16 +81,16 @@ namespace RalveFen.ClearTrojan
                     string strContents = null;//文件内容的全部，以此与查找内容作比较
                     // TrimEnd with an empty array removes trailing white space.
                     strContents = sr.ReadToEnd().TrimEnd(new char[] { });//除去尾部空白字符
-                    if (isIgnoreCase)
+                    if (isIgnoreCase && !isRegex)
                     {
-                        // Both sides are lower-cased here, so the regex below is built without
-                        // IgnoreCase.
+                        // Both sides of a plain search are lower-cased here. A pattern is not, as
+                        // \S, \D, \W and \B would turn into their opposites; it takes IgnoreCase.
                         strContents = strContents.ToLower();
                         badString = badString.ToLower();
                     }
                     if (isRegex)//如果规则是正则表达式，则用以下匹配
                     {
-                        Regex regex = new Regex(badString);
+                        Regex regex = new Regex(badString, isIgnoreCase ? RegexOptions.IgnoreCase : RegexOptions.None);
                         if (regex.IsMatch(strContents))//表明查找的字符串在文件内容找到
                         {
                             iCount++;//计数

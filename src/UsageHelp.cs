@@ -48,7 +48,7 @@ namespace RalveFen.ClearTrojan
             stringBuilder.Append("    \\num ：匹配 num个，其中 num 为一个正整数。引用回到记住的匹配。例如，\"(.)\\1\"匹配两个连续的相同的字符。" + newLine);
             stringBuilder.Append("    \\n：匹配 n，其中n 是一个八进制换码值。" + newLine);
             stringBuilder.Append("    (pattern) 与模式匹配并记住匹配。匹配的子字符串可以从作为结果的 Matches 集合中使用 Item [0]...[n]取得。如果要匹配括号字符(和 )，可使用\"\\(\" 或 \"\\)\"。" + newLine);
-            stringBuilder.Append("    x|y：匹配 x 或 y。例如 \"z|food\" 可匹配 \"z\" 或 \"food\"。\"(z|f)ood\" 匹配 \"zoo\" 或 \"food\"。" + newLine);
+            stringBuilder.Append("    x|y：匹配 x 或 y。例如 \"z|food\" 可匹配 \"z\" 或 \"food\"。\"(z|f)ood\" 匹配 \"zood\" 或 \"food\"。" + newLine);
             // On "foooood", "o{2}" takes only the first two o's, while "o{2,}" below takes all
             // five.
             stringBuilder.Append("    {n}：n 为非负的整数。匹配恰好n次。例如，\"o{2}\" 不能与 \"Bob\" 中的 \"o\" 匹配，但是可以与\"foooood\"中的前两个o匹配。" + newLine);

@@ -84,6 +84,10 @@ namespace RalveFen.ClearTrojan.Tests
 
             ScanFiles.ScanFile(site, "EVAL\\(\\$_post", true, ".asp|.php", true, false, rtb);
             Assert.EndsWith(Global.NotFound, rtb.Text);
+
+            // Ignoring case keeps \S meaning a character that is not white space.
+            ScanFiles.ScanFile(site, "EVAL\\(\\$_POST\\['\\S", true, ".asp|.php", true, true, rtb);
+            Assert.Contains("a.php", rtb.Text);
         }
 
         [Fact]

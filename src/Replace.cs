@@ -27,11 +27,14 @@ namespace RalveFen.ClearTrojan
         private string ReplaceFile(string fileName, string badString, bool isRegex, bool isIgnoreCase)
         {
             string strContents = null;//文件内容
+            Encoding encoding = null;//读取文件时的编码
+            int iListed = sResult.Length;//此前已列出的文件名长度
             try
             {
                 using (var sr = new StreamReader(fileName, Encoding.Default))
                 {
                     strContents = sr.ReadToEnd();//文件全部取出
+                    encoding = sr.CurrentEncoding;
                     if (isRegex)//替换(正则表达式)
                     {
                         Regex regex;
@@ -68,10 +71,11 @@ namespace RalveFen.ClearTrojan
                         }
                     }
                 }
-                // The file is rewritten even when nothing matched, with the same Encoding.Default
-                // it was read with.
-                using (var sw = new StreamWriter(fileName, false, Encoding.Default))//写入
-                    sw.Write(strContents);
+                // Only a file listed above, where the signature was found, is rewritten, in the
+                // encoding it was read with (a byte order mark, if any, decides it).
+                if (sResult.Length > iListed)
+                    using (var sw = new StreamWriter(fileName, false, encoding))//写入
+                        sw.Write(strContents);
             }
             catch
             {

@@ -94,10 +94,15 @@ namespace RalveFen.ClearTrojan.Tests
         public void ClearRemovesSnippetAndListsTheFile()
         {
             string php = Path.Combine(site, "a.php");
+            string htm = Path.Combine(site, "d.htm");
+            File.WriteAllText(htm, "<p>没有木马</p>\n");
+            byte[] clean = File.ReadAllBytes(htm);
             var rtb = new RichTextBox();
-            new Replace().ForeachClearFile(site, true, ".php", "@eval($_POST['cmd']);", false, false, rtb);
+            new Replace().ForeachClearFile(site, true, ".php|.htm", "@eval($_POST['cmd']);", false, false, rtb);
             Assert.Equal("清除结果：\n\n" + php + "\n", rtb.Text);
             Assert.Equal("<?php ?>\n", File.ReadAllText(php));
+            // A file without the snippet is left as it was.
+            Assert.Equal(clean, File.ReadAllBytes(htm));
 
             // Without 区分大小写 the snippet is removed whatever its case, and the file is listed.
             string asp = Path.Combine(site, "sub", "b.asp");

@@ -53,21 +53,18 @@ namespace RalveFen.ClearTrojan
 		private Replace replace =new Replace();
 		//特征码管理器
 		RulesManaged RM = new RulesManaged();
-		//正则表达式查找
-		private bool _IsRegex = false;
-		//忽略大小写
-		private bool _IsIgnoreCase=false;
+		//正则表达式查找（清除与自定义查找的线程各有一份）
+		[ThreadStatic]
+		private static bool _IsRegex;
+		//忽略大小写（同上）
+		[ThreadStatic]
+		private static bool _IsIgnoreCase;
 		public Form1()
 		{
 			//
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-
-			// Worker threads started by the buttons write to controls such as rtbResult, lbMsg and
-			// the buttons directly. With this set to false, WinForms does not throw on those
-			// cross-thread accesses, so each Begin* method can update the UI without Invoke.
-			System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
 		}
 
 		private string SiteDir
@@ -76,7 +73,7 @@ namespace RalveFen.ClearTrojan
 			{
 				// The getter always re-reads the text box, so a value assigned through the setter
 				// is overwritten on the next read.
-				_SiteDir = tbSiteDir.Text;
+				_SiteDir = ThisIO.Invoke(this, () => tbSiteDir.Text);
 				// A trailing backslash is added so that file names can be appended directly. For
 				// example, "F:\Web" becomes "F:\Web\", while "F:\Web\" is left unchanged.
 				if (!_SiteDir.EndsWith(@"\"))
@@ -106,9 +103,8 @@ namespace RalveFen.ClearTrojan
 		{
 			get
 			{
-				// This is read on the worker thread, which works only because cross-thread checks
-				// are turned off.
-				if (chbSubDir.Checked)
+				// This is read on the worker thread, so the check box is read on the UI thread.
+				if (ThisIO.Invoke(this, () => chbSubDir.Checked))
 					return true;
 				else
 					return false;
@@ -227,13 +223,14 @@ namespace RalveFen.ClearTrojan
 		//开始查找
 		private void BeginFind()
 		{
+			// This runs on a worker thread, so every control is read and written through Invoke.
 			//清除查找结果
-			ClearResult();
+			Invoke(new MethodInvoker(ClearResult));
 			//获取网站目录
-			SiteDir = this.tbSiteDir.Text;
+			SiteDir = ThisIO.Invoke(this, () => tbSiteDir.Text);
 			// SiteDir is never null here, so only empty or whitespace input is rejected. The
 			// button is re-enabled below on both branches.
-			if(tbSiteDir.Text == null || tbSiteDir.Text.Trim()=="")
+			if(ThisIO.Invoke(this, () => tbSiteDir.Text == null || tbSiteDir.Text.Trim()==""))
 			{
 				MessageBox.Show("网站目录不能为空！");
 			}
@@ -241,27 +238,38 @@ namespace RalveFen.ClearTrojan
 			{
 				// The signature-library scan takes no pattern. It matches files whose extensions
 				// are listed in tbAllFileExt.
-				ScanFiles.ScanFile(SiteDir,IsGetSubDir,tbAllFileExt.Text,rtbResult);
+				ScanFiles.ScanFile(SiteDir,IsGetSubDir,ThisIO.Invoke(this, () => tbAllFileExt.Text),rtbResult);
 			}
-			btn_global.Enabled = true;
-			btn_global.Text = "开始查找";
-			lbMsg.Text = "查找完成，日志已输出到查找结果...";
+			Invoke((MethodInvoker)delegate
+			{
+				btn_global.Enabled = true;
+				btn_global.Text = "开始查找";
+				lbMsg.Text = "查找完成，日志已输出到查找结果...";
+			});
 		}
 		//开始清除
 		private void BeginClear()
 		{
-			// IsRegex and IsIgnoreCase are shared fields that both BeginClear and BeginCusFind
-			// overwrite. Each method reads them back right after setting them.
-			IsRegex = chb_ClearRegex.Checked;
+			// IsRegex and IsIgnoreCase are thread-static, so a custom find running at the same
+			// time keeps its own flags. Controls are read and written through Invoke.
+			IsRegex = ThisIO.Invoke(this, () => chb_ClearRegex.Checked);
 			//未勾选区分大小写时忽略大小写
-			IsIgnoreCase = !chb_ClearIgnoreCase.Checked;
-			// Unlike BeginFind, this path does not check for an empty directory or an empty
-			// snippet before passing them on.
-			replace.ForeachClearFile(SiteDir,IsGetSubDir,tbClearExt.Text,tb_Trojan.Text,IsRegex,IsIgnoreCase,rtbResult);
-			
-			btn_Clear.Enabled = true;
-			btn_Clear.Text = "开始清除";
-			lbMsg.Text = "清除完成，日志已输出到查找结果...";
+			IsIgnoreCase = !ThisIO.Invoke(this, () => chb_ClearIgnoreCase.Checked);
+			// Like BeginFind, an empty directory is refused; an empty snippet is passed on.
+			if(ThisIO.Invoke(this, () => tbSiteDir.Text == null || tbSiteDir.Text.Trim()==""))
+			{
+				MessageBox.Show("网站目录不能为空！");
+			}
+			else
+			{
+				replace.ForeachClearFile(SiteDir,IsGetSubDir,ThisIO.Invoke(this, () => tbClearExt.Text),ThisIO.Invoke(this, () => tb_Trojan.Text),IsRegex,IsIgnoreCase,rtbResult);
+			}
+			Invoke((MethodInvoker)delegate
+			{
+				btn_Clear.Enabled = true;
+				btn_Clear.Text = "开始清除";
+				lbMsg.Text = "清除完成，日志已输出到查找结果...";
+			});
 		}
 		//清空查找结果
 		private void ClearResult()
@@ -272,17 +280,26 @@ namespace RalveFen.ClearTrojan
 		private void BeginCusFind()
 		{
 			//检查是否使用正则表达式查找
-			IsRegex = chbRegex.Checked;
+			IsRegex = ThisIO.Invoke(this, () => chbRegex.Checked);
 			//检查查找方式，未勾选区分大小写时忽略大小写
-			IsIgnoreCase = !chbIgnoreCase.Checked;
+			IsIgnoreCase = !ThisIO.Invoke(this, () => chbIgnoreCase.Checked);
 			// This overload takes the user pattern and the case and regex flags. Like BeginClear,
-			// it does no empty-directory check.
-			ScanFiles.ScanFile(SiteDir,tb_Customize.Text,IsGetSubDir,tbFileExt.Text,
-				               IsRegex,IsIgnoreCase,rtbResult);
-			
-			btn_cusFind.Enabled = true;
-			btn_cusFind.Text = "开始查找";
-			lbMsg.Text = "查找完成，日志已输出到查找结果...";
+			// it refuses an empty directory.
+			if(ThisIO.Invoke(this, () => tbSiteDir.Text == null || tbSiteDir.Text.Trim()==""))
+			{
+				MessageBox.Show("网站目录不能为空！");
+			}
+			else
+			{
+				ScanFiles.ScanFile(SiteDir,ThisIO.Invoke(this, () => tb_Customize.Text),IsGetSubDir,ThisIO.Invoke(this, () => tbFileExt.Text),
+					               IsRegex,IsIgnoreCase,rtbResult);
+			}
+			Invoke((MethodInvoker)delegate
+			{
+				btn_cusFind.Enabled = true;
+				btn_cusFind.Text = "开始查找";
+				lbMsg.Text = "查找完成，日志已输出到查找结果...";
+			});
 		}
 		/// <summary>
 		/// The log is saved as plain text, so any rich formatting in the result box is dropped.

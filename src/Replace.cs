@@ -110,16 +110,16 @@ namespace RalveFen.ClearTrojan
                 {
                     if (ext == fs.Extension)//分割的文件类型是需要替换的文件类型
                     {
-                        rtBox.Text = "清除结果：\n\n";
+                        ThisIO.Invoke(rtBox, () => rtBox.Text = "清除结果：\n\n");
                         string fileName = null;
                         fileName += ReplaceFile(fs.FullName, badString, isRegex, isIgnoreCase);//各类型文件写入木马
                         if (null != fileName && "" != fileName)
                         {
-                            rtBox.Text += fileName;
+                            ThisIO.Invoke(rtBox, () => rtBox.Text += fileName);
                         }
                         else
                         {
-                            rtBox.Text += "没有找到匹配的文件";
+                            ThisIO.Invoke(rtBox, () => rtBox.Text += "没有找到匹配的文件");
                         }
                     }
                 }

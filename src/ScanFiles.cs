@@ -20,7 +20,7 @@ namespace RalveFen.ClearTrojan
         public static void ScanFile(string dirName, bool isGetSubDir, string fileExt, RichTextBox rtBox)
         {
             count = 0;//每次查找是对count初始化
-            rtBox.Text = "查找结果：\n\n";
+            ThisIO.Invoke(rtBox, () => rtBox.Text = "查找结果：\n\n");
             FileInfo[] fileInfos = ThisIO.GetFiles(dirName, isGetSubDir);
             for (int i = 0; i < fileInfos.Length; i++)
             {
@@ -36,9 +36,9 @@ namespace RalveFen.ClearTrojan
                         if (intMatch > 0)//比对返回的int变量>0，表明所选文件类型中含有木马
                         {
                             count++;
-                            rtBox.Text += count + ":匹配:" + intMatch + "次\t" + fs.FullName + "\n";//将含有木马的文件名输出
+                            ThisIO.Invoke(rtBox, () => rtBox.Text += count + ":匹配:" + intMatch + "次\t" + fs.FullName + "\n");//将含有木马的文件名输出
                             // The matched texts follow, one indented line each, as built in Find.
-                            rtBox.Text += strMatch;
+                            ThisIO.Invoke(rtBox, () => rtBox.Text += strMatch);
                         }
                     }
                 }
@@ -46,10 +46,10 @@ namespace RalveFen.ClearTrojan
             // With no hits, only the not-found message is added and no total is shown.
             if (count <= 0)//计数0，没有找到木马文件
             {
-                rtBox.Text += "没有找到匹配的文件";
+                ThisIO.Invoke(rtBox, () => rtBox.Text += "没有找到匹配的文件");
                 return;
             }
-            rtBox.Text += "\n共找到" + count + "匹配文件";
+            ThisIO.Invoke(rtBox, () => rtBox.Text += "\n共找到" + count + "匹配文件");
             return;
         }
 
@@ -65,7 +65,7 @@ namespace RalveFen.ClearTrojan
         public static void ScanFile(string dirName, string badString, bool isGetSubDir, string fileExt, bool isRegex, bool isIgnoreCase, RichTextBox rtBox)
         {
             count = 0;//每次查找是对count初始化
-            rtBox.Text = "查找结果：\n\n";
+            ThisIO.Invoke(rtBox, () => rtBox.Text = "查找结果：\n\n");
             var fileInfos = ThisIO.GetFiles(dirName, isGetSubDir);
             for (int i = 0; i < fileInfos.Length; i++)
             {
@@ -80,17 +80,17 @@ namespace RalveFen.ClearTrojan
                         if (intMatch > 0)//比对返回的int变量>0，需查找木马存在于所选文件类型的文件中
                         {
                             count++;
-                            rtBox.Text += count + ":匹配:" + intMatch + "次\t" + fs.FullName + "\n";
+                            ThisIO.Invoke(rtBox, () => rtBox.Text += count + ":匹配:" + intMatch + "次\t" + fs.FullName + "\n");
                         }
                     }
                 }
             }
             if (count <= 0)//计数0，没有找到木马文件
             {
-                rtBox.Text += "没有找到匹配的文件";
+                ThisIO.Invoke(rtBox, () => rtBox.Text += "没有找到匹配的文件");
                 return;
             }
-            rtBox.Text += "\n共找到" + count + "匹配文件";
+            ThisIO.Invoke(rtBox, () => rtBox.Text += "\n共找到" + count + "匹配文件");
             return;
         }
 

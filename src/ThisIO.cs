@@ -5,7 +5,8 @@ using System.Windows.Forms;
 namespace RalveFen.ClearTrojan
 {
     /// <summary>
-    /// File helpers shared by the scan and clear passes.
+    /// File helpers shared by the scan and clear passes, and the call that lets their threads use
+    /// the controls.
     /// </summary>
     public class ThisIO
     {
@@ -21,6 +22,18 @@ namespace RalveFen.ClearTrojan
             {
                 sw.Write(fileText);
             }
+        }
+
+        /// <summary>
+        /// 在控件所属的界面线程上执行 method 并返回其结果，查找、清除线程由此读写控件。
+        /// </summary>
+        /// <param name="control">要读写的控件</param>
+        /// <param name="method">读写控件的代码</param>
+        public static T Invoke<T>(Control control, Func<T> method)
+        {
+            // Without a window handle on it or its parents, as in a control made on its own, the
+            // control is used in place.
+            return control.InvokeRequired ? (T)control.Invoke(method) : method();
         }
 
         /// <summary>

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using RalveFen.ClearTrojan;
 using Xunit;
@@ -34,6 +36,11 @@ namespace RalveFen.ClearTrojan.Tests
             Directory.Delete(root, true);
         }
 
+        private static T Field<T>(Form1 form, string name)
+        {
+            return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
         [Fact]
         public void StartWritesDefaultRulesOnceAndListsThemWithoutComments()
         {
@@ -65,6 +72,34 @@ namespace RalveFen.ClearTrojan.Tests
 
             ScanFiles.ScanFile(site, false, ".asp", rtb);
             Assert.EndsWith(Global.NotFound, rtb.Text);
+
+            // From the window, with WinForms' cross-thread check on: the scan's thread reaches
+            // the controls only through Invoke.
+            try
+            {
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    Control.CheckForIllegalCrossThreadCalls = true;
+                    Field<TextBox>(form, "tbSiteDir").Text = site;
+                    var tabs = Field<TabControl>(form, "tabControl1");
+                    tabs.SelectedIndex = 4; // 查找结果, so the result box has its window
+                    Application.DoEvents();
+                    tabs.SelectedIndex = 0;
+                    var button = Field<Button>(form, "btn_global");
+                    button.PerformClick();
+                    for (int i = 0; i < 1000 && !button.Enabled; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(10);
+                    }
+                    Assert.EndsWith("共找到2匹配文件", Field<RichTextBox>(form, "rtbResult").Text);
+                }
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using RalveFen.ClearTrojan;
+using System;
 using System.IO;
 using System.Windows.Forms;
 
@@ -32,7 +33,17 @@ namespace RalveFen.ClearTrojan
                     {
                         // Checks the file against every rule line; intMatch is the total of hits
                         // across all rules.
-                        Find.FindFiles(fs.FullName, out intMatch, out strMatch);//查找
+                        try
+                        {
+                            Find.FindFiles(fs.FullName, out intMatch, out strMatch);//查找
+                        }
+                        catch (Exception exception)
+                        {
+                            // A rule that is not a valid pattern, or a file that cannot be read,
+                            // ends the scan with its message.
+                            MessageBox.Show(exception.Message, Global.FormTitle);
+                            return;
+                        }
                         if (intMatch > 0)//比对返回的int变量>0，表明所选文件类型中含有木马
                         {
                             count++;

@@ -46,14 +46,23 @@ namespace RalveFen.ClearTrojan
         {
             FileInfo[] fileInfos = null;
             DirectoryInfo directoryInfo = new DirectoryInfo(dirName);
-            if (isGetSubDir)
+            try
             {
-                // "*.*" lists every file; filtering by type happens later against fileExt.
-                fileInfos = directoryInfo.GetFiles("*.*", SearchOption.AllDirectories);
+                if (isGetSubDir)
+                {
+                    // "*.*" lists every file; filtering by type happens later against fileExt.
+                    fileInfos = directoryInfo.GetFiles("*.*", SearchOption.AllDirectories);
+                }
+                else
+                {
+                    fileInfos = directoryInfo.GetFiles("*.*");
+                }
             }
-            else
+            catch (Exception exception)
             {
-                fileInfos = directoryInfo.GetFiles("*.*");
+                // A folder that is missing or cannot be read is shown, and no file is listed.
+                MessageBox.Show(exception.Message, Global.FormTitle);
+                fileInfos = new FileInfo[0];
             }
             return fileInfos;
         }

@@ -41,6 +41,24 @@ namespace RalveFen.ClearTrojan.Tests
             return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
+        // Closes the next message box from a timer on this thread; the result tells whether one showed.
+        private static Func<bool> CloseNextMessageBox()
+        {
+            bool shown = false;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    shown = true;
+                    timer.Dispose();
+                    box.Close();
+                }
+            };
+            timer.Start();
+            return () => shown;
+        }
+
         [Fact]
         public void StartWritesDefaultRulesOnceAndListsThemWithoutComments()
         {
@@ -100,6 +118,17 @@ namespace RalveFen.ClearTrojan.Tests
             {
                 Control.CheckForIllegalCrossThreadCalls = false;
             }
+
+            // A missing folder, or a rule that is not a valid pattern, is shown in a message.
+            var shown = CloseNextMessageBox();
+            ScanFiles.ScanFile(Path.Combine(root, "missing"), true, Global.initFileExt, rtb);
+            Assert.True(shown());
+            Assert.EndsWith(Global.NotFound, rtb.Text);
+
+            File.AppendAllText("Rules.config", "eval(\r\n", new Global().GB2312);
+            shown = CloseNextMessageBox();
+            ScanFiles.ScanFile(site, true, Global.initFileExt, rtb);
+            Assert.True(shown());
         }
 
         [Fact]

@@ -156,7 +156,7 @@ namespace RalveFen.ClearTrojan
 			}
 		}
 		//查找木马-开始查找按钮
-		private void button3_Click(object sender, System.EventArgs e)
+		private void btn_global_Click(object sender, System.EventArgs e)
 		{
 			//用线程的方式 刷新 UI 并且查找木马文件 
 			btn_global.Enabled = false;
@@ -171,7 +171,7 @@ namespace RalveFen.ClearTrojan
 			thread.Start();
 		}
 		//保存查找结果
-		private void button5_Click(object sender, System.EventArgs e)
+		private void btn_saveResult_Click(object sender, System.EventArgs e)
 		{
 			SaveResult(rtbResult);
 		}
@@ -207,7 +207,7 @@ namespace RalveFen.ClearTrojan
 			thread.Start();
 		}
 		//自定义查找-开始查找
-		private void button1_Click(object sender, System.EventArgs e)
+		private void btn_cusFind_Click(object sender, System.EventArgs e)
 		{
 			//用线程的方式 刷新 UI 并且查找木马文件 
 			btn_cusFind.Enabled = false;
@@ -508,7 +508,7 @@ namespace RalveFen.ClearTrojan
 			this.btn_global.TabIndex = 6;
 			this.btn_global.Text = "开始查找";
 			this.btn_global.UseVisualStyleBackColor = true;
-			this.btn_global.Click += new System.EventHandler(this.button3_Click);
+			this.btn_global.Click += new System.EventHandler(this.btn_global_Click);
 			// 
 			// tbAllFileExt
 			// 
@@ -588,7 +588,7 @@ namespace RalveFen.ClearTrojan
 			this.btn_cusFind.TabIndex = 7;
 			this.btn_cusFind.Text = "开始查找";
 			this.btn_cusFind.UseVisualStyleBackColor = true;
-			this.btn_cusFind.Click += new System.EventHandler(this.button1_Click);
+			this.btn_cusFind.Click += new System.EventHandler(this.btn_cusFind_Click);
 			// 
 			// label3
 			// 
@@ -782,7 +782,7 @@ namespace RalveFen.ClearTrojan
 			this.btn_saveResult.TabIndex = 1;
 			this.btn_saveResult.Text = "保存查找结果";
 			this.btn_saveResult.UseVisualStyleBackColor = true;
-			this.btn_saveResult.Click += new System.EventHandler(this.button5_Click);
+			this.btn_saveResult.Click += new System.EventHandler(this.btn_saveResult_Click);
 			// 
 			// rtbResult
 			// 

@@ -98,7 +98,7 @@ namespace RalveFen.ClearTrojan
                 // rules file one pattern per line.
                 File.AppendAllText(this.global.ConfigPath, contents, this.global.GB2312);
                 // Yes clears the box for another entry and No closes the dialog.
-                if (MessageBox.Show("添加成功！\n是否继续添加？", "网站木马辅助查找器 v1.0", MessageBoxButtons.YesNo) == DialogResult.No)
+                if (MessageBox.Show("添加成功！\n是否继续添加？", Global.FormTitle, MessageBoxButtons.YesNo) == DialogResult.No)
                 {
                     base.Close();
                 }

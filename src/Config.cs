@@ -38,12 +38,12 @@ namespace RalveFen.ClearTrojan
                 stringBuilder.Append(newLine);
                 // Matches eval($_POST['x']); with the quotes and semicolon optional. ".*" is
                 // greedy, so it stretches to the last "])" on the line.
-                stringBuilder.Append("eval\\(\\$_POST\\[\\'?.*\\'?\\]\\)\\;?");
+                stringBuilder.Append(RegexPattern.PHP_ONE_TROJAN);
                 stringBuilder.Append(newLine);
 
                 stringBuilder.Append("<!-- ASP一句话木马 -->");
                 stringBuilder.Append(newLine);
-                stringBuilder.Append("execute\\(request\\(\".*\"\\)");
+                stringBuilder.Append(RegexPattern.ASP_ONE_TROJAN);
                 stringBuilder.Append(newLine);
             }
             // WriteAllText replaces any existing file. The GB2312 encoding must match the one

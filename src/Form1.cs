@@ -136,9 +136,9 @@ namespace RalveFen.ClearTrojan
 			//初始化配置文件
 			config.EnsureInitialized();
 			//设置窗口标题信息
-			this.Text = "网站木马辅助查找器 v1.0";
+			this.Text = Global.FormTitle;
 			//配置默认查找清理文件类型信息
-			tbAllFileExt.Text = tbFileExt.Text = tbClearExt.Text = ".htm|.html|.asp|.php|.jsp|.aspx|.cgi|.cer|.asa|.cdx|.js|.css";
+			tbAllFileExt.Text = tbFileExt.Text = tbClearExt.Text = Global.initFileExt;
 			//加载特征码..放在 form1..Load 阶段加载。 2009年10月22日
 			RM.Managed(lbRules);
 
@@ -160,8 +160,8 @@ namespace RalveFen.ClearTrojan
 		{
 			//用线程的方式 刷新 UI 并且查找木马文件 
 			btn_global.Enabled = false;
-			btn_global.Text="查找中...";
-			lbMsg.Text="查找木马中，请稍等...";
+			btn_global.Text=Global.StartFinding;
+			lbMsg.Text=Global.Finding;
 			// The scan runs on its own thread so the window keeps repainting. The button stays
 			// disabled until BeginFind turns it back on, which stops a second scan from starting.
 			System.Threading.ThreadStart ts = new System.Threading.ThreadStart(BeginFind);
@@ -197,8 +197,8 @@ namespace RalveFen.ClearTrojan
 		{
 			//用线程的方式 刷新 UI 并且清除木马 
 			btn_Clear.Enabled = false;
-			btn_Clear.Text="清除中...";
-			lbMsg.Text="清除木马中，请稍等...";
+			btn_Clear.Text=Global.Replace;
+			lbMsg.Text=Global.Replacing;
 			// This follows the same pattern as the find button. btn_Clear is re-enabled only at
 			// the end of BeginClear, so a click during a run is ignored.
 			System.Threading.ThreadStart ts = new System.Threading.ThreadStart(BeginClear);
@@ -211,8 +211,8 @@ namespace RalveFen.ClearTrojan
 		{
 			//用线程的方式 刷新 UI 并且查找木马文件 
 			btn_cusFind.Enabled = false;
-			btn_cusFind.Text="查找中...";
-			lbMsg.Text="查找木马中，请稍等...";
+			btn_cusFind.Text=Global.StartFinding;
+			lbMsg.Text=Global.Finding;
 			// BeginCusFind re-enables btn_cusFind when it finishes.
 			System.Threading.ThreadStart ts = new System.Threading.ThreadStart(BeginCusFind);
 			System.Threading.Thread thread = new System.Threading.Thread(ts);
@@ -243,8 +243,8 @@ namespace RalveFen.ClearTrojan
 			Invoke((MethodInvoker)delegate
 			{
 				btn_global.Enabled = true;
-				btn_global.Text = "开始查找";
-				lbMsg.Text = "查找完成，日志已输出到查找结果...";
+				btn_global.Text = Global.StartFind;
+				lbMsg.Text = Global.FindResult;
 			});
 		}
 		//开始清除
@@ -267,8 +267,8 @@ namespace RalveFen.ClearTrojan
 			Invoke((MethodInvoker)delegate
 			{
 				btn_Clear.Enabled = true;
-				btn_Clear.Text = "开始清除";
-				lbMsg.Text = "清除完成，日志已输出到查找结果...";
+				btn_Clear.Text = Global.StartReplace;
+				lbMsg.Text = Global.ReplaceResult;
 			});
 		}
 		//清空查找结果
@@ -297,8 +297,8 @@ namespace RalveFen.ClearTrojan
 			Invoke((MethodInvoker)delegate
 			{
 				btn_cusFind.Enabled = true;
-				btn_cusFind.Text = "开始查找";
-				lbMsg.Text = "查找完成，日志已输出到查找结果...";
+				btn_cusFind.Text = Global.StartFind;
+				lbMsg.Text = Global.FindResult;
 			});
 		}
 		/// <summary>

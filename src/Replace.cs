@@ -119,7 +119,7 @@ namespace RalveFen.ClearTrojan
                         }
                         else
                         {
-                            ThisIO.Invoke(rtBox, () => rtBox.Text += "没有找到匹配的文件");
+                            ThisIO.Invoke(rtBox, () => rtBox.Text += Global.NotFound);
                         }
                     }
                 }

@@ -57,7 +57,7 @@ namespace RalveFen.ClearTrojan
             // With no hits, only the not-found message is added and no total is shown.
             if (count <= 0)//计数0，没有找到木马文件
             {
-                ThisIO.Invoke(rtBox, () => rtBox.Text += "没有找到匹配的文件");
+                ThisIO.Invoke(rtBox, () => rtBox.Text += Global.NotFound);
                 return;
             }
             ThisIO.Invoke(rtBox, () => rtBox.Text += "\n共找到" + count + "匹配文件");
@@ -98,7 +98,7 @@ namespace RalveFen.ClearTrojan
             }
             if (count <= 0)//计数0，没有找到木马文件
             {
-                ThisIO.Invoke(rtBox, () => rtBox.Text += "没有找到匹配的文件");
+                ThisIO.Invoke(rtBox, () => rtBox.Text += Global.NotFound);
                 return;
             }
             ThisIO.Invoke(rtBox, () => rtBox.Text += "\n共找到" + count + "匹配文件");

@@ -15,9 +15,9 @@ namespace RalveFen.ClearTrojan
         private System.Windows.Forms.RichTextBox rtb_AddRules;
         private System.Windows.Forms.Button btn_Submit;
         private System.Windows.Forms.Button btn_cancel;
-        private global::System.ComponentModel.IContainer components = null;
-        private global::RalveFen.ClearTrojan.Global global = new global::RalveFen.ClearTrojan.Global();
-        private global::RalveFen.ClearTrojan.RulesManaged rules = new global::RalveFen.ClearTrojan.RulesManaged();
+        private System.ComponentModel.IContainer components = null;
+        private Global global = new Global();
+        private RulesManaged rules = new RulesManaged();
 
         protected override void Dispose(bool disposing)
         {
@@ -39,44 +39,44 @@ namespace RalveFen.ClearTrojan
             this.rtb_AddRules = new System.Windows.Forms.RichTextBox();
             this.btn_Submit = new System.Windows.Forms.Button();
             this.btn_cancel = new System.Windows.Forms.Button();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(0x16, 7);
+            this.label1.Location = new System.Drawing.Point(22, 7);
             this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(0x35, 12);
+            this.label1.Size = new System.Drawing.Size(53, 12);
             this.label1.TabIndex = 0;
             this.label1.Text = "特征码：";
-            this.rtb_AddRules.Location = new System.Drawing.Point(0x17, 0x18);
+            this.rtb_AddRules.Location = new System.Drawing.Point(23, 24);
             this.rtb_AddRules.Name = "rtb_AddRules";
-            this.rtb_AddRules.Size = new System.Drawing.Size(0xfc, 0x48);
+            this.rtb_AddRules.Size = new System.Drawing.Size(252, 72);
             this.rtb_AddRules.TabIndex = 1;
             this.rtb_AddRules.Text = "";
-            this.btn_Submit.Location = new System.Drawing.Point(0x2e, 0x66);
+            this.btn_Submit.Location = new System.Drawing.Point(46, 102);
             this.btn_Submit.Name = "btn_Submit";
-            this.btn_Submit.Size = new System.Drawing.Size(0x4b, 0x17);
+            this.btn_Submit.Size = new System.Drawing.Size(75, 23);
             this.btn_Submit.TabIndex = 2;
             this.btn_Submit.Text = "确定";
             this.btn_Submit.UseVisualStyleBackColor = true;
             this.btn_Submit.Click += new System.EventHandler(this.btn_Submit_Click);
-            this.btn_cancel.Location = new System.Drawing.Point(0xac, 0x66);
+            this.btn_cancel.Location = new System.Drawing.Point(172, 102);
             this.btn_cancel.Name = "btn_cancel";
-            this.btn_cancel.Size = new System.Drawing.Size(0x4b, 0x17);
+            this.btn_cancel.Size = new System.Drawing.Size(75, 23);
             this.btn_cancel.TabIndex = 3;
             this.btn_cancel.Text = "取消";
             this.btn_cancel.UseVisualStyleBackColor = true;
             this.btn_cancel.Click += new System.EventHandler(this.btn_cancel_Click);
-            base.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            base.ClientSize = new System.Drawing.Size(0x128, 0x81);
-            base.Controls.Add(this.btn_cancel);
-            base.Controls.Add(this.btn_Submit);
-            base.Controls.Add(this.rtb_AddRules);
-            base.Controls.Add(this.label1);
-            base.Name = "AddRules";
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(296, 129);
+            this.Controls.Add(this.btn_cancel);
+            this.Controls.Add(this.btn_Submit);
+            this.Controls.Add(this.rtb_AddRules);
+            this.Controls.Add(this.label1);
+            this.Name = "AddRules";
             this.Text = "添加特证码";
-            base.TopMost = true;
-            base.ResumeLayout(false);
-            base.PerformLayout();
+            this.TopMost = true;
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         public AddRules()
@@ -86,7 +86,7 @@ namespace RalveFen.ClearTrojan
 
         private void btn_cancel_Click(object sender, EventArgs e)
         {
-            base.Close();
+            this.Close();
         }
 
         private void btn_Submit_Click(object sender, EventArgs e)
@@ -100,7 +100,7 @@ namespace RalveFen.ClearTrojan
                 // Yes clears the box for another entry and No closes the dialog.
                 if (MessageBox.Show("添加成功！\n是否继续添加？", Global.FormTitle, MessageBoxButtons.YesNo) == DialogResult.No)
                 {
-                    base.Close();
+                    this.Close();
                 }
                 else
                 {

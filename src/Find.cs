@@ -1,4 +1,3 @@
-using RalveFen.ClearTrojan;
 using System;
 using System.IO;
 using System.Text;
@@ -30,8 +29,7 @@ namespace RalveFen.ClearTrojan
             {
                 using (var sr = new StreamReader(fileName, Encoding.Default))//读取文件
                 {
-                    string fileText = null;//文件全部内容
-                    fileText = sr.ReadToEnd();
+                    string fileText = sr.ReadToEnd();//文件全部内容
                     // The rules file is reopened for each scanned file, so rules added in the
                     // dialog apply from the next file on.
                     using (StreamReader rules_sr = new StreamReader(global.ConfigPath, global.GB2312))//读取规则文件
@@ -78,9 +76,8 @@ namespace RalveFen.ClearTrojan
             {
                 using (var sr = new StreamReader(fileName, Encoding.Default))
                 {
-                    string strContents = null;//文件内容的全部，以此与查找内容作比较
                     // TrimEnd with an empty array removes trailing white space.
-                    strContents = sr.ReadToEnd().TrimEnd(new char[] { });//除去尾部空白字符
+                    string strContents = sr.ReadToEnd().TrimEnd(new char[] { });//文件内容的全部，除去尾部空白字符，以此与查找内容作比较
                     if (isIgnoreCase && !isRegex)
                     {
                         // Both sides of a plain search are lower-cased here. A pattern is not, as

@@ -100,10 +100,10 @@ namespace RalveFen.ClearTrojan
         {
             // Reset so names from an earlier run are not listed again.
             sResult = "";//初始化
-            System.IO.FileInfo[] fileInfos = ThisIO.GetFiles(dirName, isGetSubDir);
+            FileInfo[] fileInfos = ThisIO.GetFiles(dirName, isGetSubDir);
             for (int i = 0; i < fileInfos.Length; i++)
             {
-                System.IO.FileInfo fs = fileInfos[i];
+                FileInfo fs = fileInfos[i];
                 // Extensions are compared with ==, so case and the leading dot must match
                 // FileInfo.Extension, e.g. ".php".
                 foreach (string ext in ThisIO.SplitExt(fileExt))//分割的文件类型
@@ -111,8 +111,7 @@ namespace RalveFen.ClearTrojan
                     if (ext == fs.Extension)//分割的文件类型是需要替换的文件类型
                     {
                         ThisIO.Invoke(rtBox, () => rtBox.Text = "清除结果：\n\n");
-                        string fileName = null;
-                        fileName += ReplaceFile(fs.FullName, badString, isRegex, isIgnoreCase);//各类型文件写入木马
+                        string fileName = ReplaceFile(fs.FullName, badString, isRegex, isIgnoreCase);//各类型文件写入木马
                         if (null != fileName && "" != fileName)
                         {
                             ThisIO.Invoke(rtBox, () => rtBox.Text += fileName);

@@ -1,4 +1,3 @@
-using RalveFen.ClearTrojan;
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -25,7 +24,7 @@ namespace RalveFen.ClearTrojan
             FileInfo[] fileInfos = ThisIO.GetFiles(dirName, isGetSubDir);
             for (int i = 0; i < fileInfos.Length; i++)
             {
-                System.IO.FileInfo fs = fileInfos[i];
+                FileInfo fs = fileInfos[i];
                 // A file whose extension appears twice in fileExt is checked and listed twice.
                 foreach (string ext in ThisIO.SplitExt(fileExt))
                 {

@@ -110,6 +110,12 @@ namespace RalveFen.ClearTrojan
 			}
 		}
 
+		//网站目录是否为空（查找、清除、自定义查找共用）
+		private bool IsSiteDirEmpty
+		{
+			get { return ThisIO.Invoke(this, () => tbSiteDir.Text == null || tbSiteDir.Text.Trim()==""); }
+		}
+
 		private System.Windows.Forms.Button btn_SelectDir;
 		private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
 		private System.Windows.Forms.Label lbMsg;
@@ -229,7 +235,7 @@ namespace RalveFen.ClearTrojan
 			SiteDir = ThisIO.Invoke(this, () => tbSiteDir.Text);
 			// SiteDir is never null here, so only empty or whitespace input is rejected. The
 			// button is re-enabled below on both branches.
-			if(ThisIO.Invoke(this, () => tbSiteDir.Text == null || tbSiteDir.Text.Trim()==""))
+			if(IsSiteDirEmpty)
 			{
 				MessageBox.Show("网站目录不能为空！");
 			}
@@ -255,7 +261,7 @@ namespace RalveFen.ClearTrojan
 			//未勾选区分大小写时忽略大小写
 			IsIgnoreCase = !ThisIO.Invoke(this, () => chb_ClearIgnoreCase.Checked);
 			// Like BeginFind, an empty directory is refused; an empty snippet is passed on.
-			if(ThisIO.Invoke(this, () => tbSiteDir.Text == null || tbSiteDir.Text.Trim()==""))
+			if(IsSiteDirEmpty)
 			{
 				MessageBox.Show("网站目录不能为空！");
 			}
@@ -284,7 +290,7 @@ namespace RalveFen.ClearTrojan
 			IsIgnoreCase = !ThisIO.Invoke(this, () => chbIgnoreCase.Checked);
 			// This overload takes the user pattern and the case and regex flags. Like BeginClear,
 			// it refuses an empty directory.
-			if(ThisIO.Invoke(this, () => tbSiteDir.Text == null || tbSiteDir.Text.Trim()==""))
+			if(IsSiteDirEmpty)
 			{
 				MessageBox.Show("网站目录不能为空！");
 			}
